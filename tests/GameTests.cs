@@ -73,6 +73,7 @@ public class GameTests
         Play("load FruitSelection", "frames 10");
         string track = Sound("Main Camera").clip.name;
         float time = Sound("Main Camera").time;
+        Assert.NotEqual(0, time);
         Assert.Equal("backgroundMusics[" + PlayerPrefs.GetInt(Constants.PLAYER_PREF_BACKGROUND_MUSIC_NUMBER) + "]", track);
         Play("SelectFruit.SelectFruitType 1", "SelectFruit.OnAnimationComplete");
         Assert.Equal(time, Sound("Main Camera").time);
@@ -184,7 +185,7 @@ public class GameTests
     public void BackKeyReturnsToTheSceneBefore()
     {
         Choose(1, 1, 1);
-        foreach ((string scene, string before) in new[] { ("FruitSelection", "MainMenu"), ("BlenderScene", "FruitSelection"), ("ShapeSelection", "BlenderScene"), ("PouringScene", "ShapeSelection"), ("FreezingScene", "PouringScene"), ("StickSelection", "FreezingScene"), ("AdOnsScene", "StickSelection") })
+        foreach ((string scene, string before) in new[] { ("FruitSelection", "MainMenu"), ("BlenderScene", "FruitSelection"), ("ShapeSelection", "BlenderScene"), ("PouringScene", "ShapeSelection"), ("FreezingScene", "PouringScene"), ("StickSelection", "FreezingScene"), ("AdOnsScene", "StickSelection"), ("Scene1", "CharacterSelection"), ("Scene2", "Scene1"), ("Scene4", "Scene3") })
         {
             Play("load " + scene);
             Assert.Contains("scene " + before, Play("escape"));
@@ -222,5 +223,106 @@ public class GameTests
         Choose(1, 1, 1);
         Play("load PouringScene", "frames 10");
         Assert.Equal(5.2, Object.FindObjectOfType<MaskingScript>().mask.GetComponent<RectTransform>().anchoredPosition3D.y, 3);
+    }
+
+    [Fact]
+    public void TheChosenCharacterIsShownWithItsEyesAndKept()
+    {
+        foreach ((int number, string eyes, string otherEyes, string sadFace) in new[] { (1, "GirlsEyes", "BoyEyes", "GirlSadFace"), (2, "BoyEyes", "GirlsEyes", "BoySadFace") })
+        {
+            Play("load CharacterSelection", "CharacterSettings.SetCharacter " + number);
+            Assert.Equal("characterSprites[" + (number - 1) + "]", Image("character").sprite.name);
+            Assert.True(Find(eyes).activeSelf);
+            Assert.False(Find(otherEyes).activeSelf);
+            Play("load Scene4");
+            Assert.Equal("characterSprites[" + (number - 1) + "]", Image("character").sprite.name);
+            Assert.True(Find(eyes).activeSelf && Find(sadFace).activeSelf);
+            Assert.False(Find(otherEyes).activeSelf);
+        }
+    }
+
+    [Fact]
+    public void BodyCleanSpraysFoamThenTowelsTheDirtAway()
+    {
+        Play("load Scene1", "BodyCleanSceneScript.OnSprayIconClick");
+        Assert.True(Find("Spray").activeSelf);
+        string spraying = Play("mouse 300 200", "BodyCleanSceneScript.OnSpray_TouchDown", "BodyCleanSceneScript.OnSpray_Drag", "frames 50");
+        Assert.Contains("BodyCleanSceneScript animates SprayAnimation", spraying);
+        Assert.True(Sound("SpraySound").isPlaying);
+        Assert.InRange(Image("BodyDirtCleaner").color.a, 0.3f, 1f);
+        Assert.Equal(220, Find("Spray").transform.position.y);
+        Play("BodyCleanSceneScript.OnSpray_TouchUp");
+        Assert.False(Sound("SpraySound").isPlaying);
+        Assert.Equal(0, Find("BodyCleanSceneScript").GetComponent<Animation>()["SprayAnimation"].speed);
+        Assert.Contains("Sparkle animates", Play("SprayAnimationHandler.OnAnimationComplete"));
+        Assert.False(Find("Spray").activeSelf);
+        Assert.True(Find("ArrowIndicators[1]").activeSelf);
+        Play("BodyCleanSceneScript.OnTowelIconClick");
+        Assert.True(Find("Towel").activeSelf && Find("HandIndicator").activeSelf);
+
+        Play("CharacterBodyColloisionHandler.OnTriggerEnter2D Towel", "BodyCleanSceneScript.OnTowel_Drag", "frames 100");
+        Assert.InRange(Image("BodyDirt").color.a, 0.1f, 0.5f);
+        Assert.False(Find("NextButton").activeSelf);
+        string done = Play("frames 100");
+        Assert.InRange(Image("BodyDirtCleaner").color.a, 0f, 0.1f);
+        Assert.True(Find("NextButton").activeSelf);
+        Assert.False(Find("Towel").activeSelf);
+        Assert.Contains("Sparkle animates", done);
+        Assert.Contains("Main Camera plays VoiceSoundsArray[", done);
+    }
+
+    [Fact]
+    public void FaceCleanWipesTheFaceDirtAway()
+    {
+        Play("load Scene2", "BodyCleanSceneScript.OnSprayIconClick", "mouse 300 200", "BodyCleanSceneScript.OnSpray_TouchDown", "frames 50", "BodyCleanSceneScript.OnSpray_TouchUp", "SprayAnimationHandler.OnAnimationComplete", "BodyCleanSceneScript.OnTowelIconClick");
+        Assert.True(Find("Towel").activeSelf);
+        Assert.InRange(Image("FaceDirtCleaner").color.a, 0.3f, 1f);
+        Play("CharacterBodyColloisionHandler.OnTriggerEnter2D Towel", "BodyCleanSceneScript.OnTowel_Drag", "frames 200");
+        Assert.InRange(Image("FaceDirt").color.a, 0f, 0.1f);
+        Assert.InRange(Image("FaceDirtCleaner").color.a, 0f, 0.1f);
+        Assert.True(Find("NextButton").activeSelf);
+    }
+
+    [Fact]
+    public void TowelOffTheBodyOrNotDraggedCleansNothing()
+    {
+        Play("load Scene1", "BodyCleanSceneScript.OnSprayIconClick", "SprayAnimationHandler.OnAnimationComplete", "BodyCleanSceneScript.OnTowelIconClick", "mouse 300 200");
+        Play("CharacterBodyColloisionHandler.OnTriggerEnter2D Spray", "BodyCleanSceneScript.OnTowel_Drag", "frames 50");
+        Assert.Equal(1, Image("BodyDirt").color.a);
+        Play("CharacterBodyColloisionHandler.OnTriggerEnter2D Towel", "CharacterBodyColloisionHandler.OnTriggerExit2D Towel", "frames 50");
+        Assert.Equal(1, Image("BodyDirt").color.a);
+        Play("CharacterBodyColloisionHandler.OnTriggerEnter2D Towel", "BodyCleanSceneScript.OnTowel_EndDrag", "frames 50");
+        Assert.Equal(1, Image("BodyDirt").color.a);
+    }
+
+    [Fact]
+    public void CheckupTakesTheTemperatureThenListensToTheHeart()
+    {
+        Play("load CharacterSelection", "CharacterSettings.SetCharacter 2", "load Scene4", "BodyCheckupSceneScript.OnThermometerIconClick");
+        Assert.True(Find("Thermometer").activeSelf && Find("ArrowIndicators[1]").activeSelf);
+        Assert.False(Find("ArrowIndicators[0]").activeSelf);
+        Play("BodyCheckupSceneScript.OnSthetoscopeIconClick");
+        Assert.True(Find("Sthetoscope").activeSelf && Find("HeartMeter").activeSelf);
+        Assert.Contains("BodyCheckupSceneScript animates CheckupAnimation", Play("mouse 300 400", "BodyCheckupSceneScript.OnSthetoscope_TouchDown", "BodyCheckupSceneScript.OnSthetoscope_Drag"));
+        Assert.True(Sound("HeatBeatSound").isPlaying);
+        Assert.Equal(0, Sound("audioSource").volume);
+        Assert.Equal(250, Find("Sthetoscope").transform.position.y);
+        Play("BodyCheckupSceneScript.OnSthetoscope_TouchUp");
+        Assert.False(Sound("HeatBeatSound").isPlaying);
+        Assert.Equal(0, Find("BodyCheckupSceneScript").GetComponent<Animation>()["CheckupAnimation"].speed);
+        Assert.Equal(1, Sound("audioSource").volume);
+
+        string done = Play("BodyCheckupSceneScript.OnSthetoscope_TouchDown", "BodyCheckupSceneScript.SceneCompleted");
+        Assert.True(Find("NextButton").activeSelf);
+        Assert.Contains("Main Camera plays VoiceSoundsArray[", done);
+        Assert.False(Find("Sthetoscope").activeSelf || Find("BoySadFace").activeSelf);
+        Assert.False(Sound("HeatBeatSound").isPlaying);
+    }
+
+    [Fact]
+    public void StethoscopeBeforeThermometerDoesNothing()
+    {
+        Play("load Scene4", "BodyCheckupSceneScript.OnSthetoscopeIconClick");
+        Assert.False(Find("Sthetoscope").activeSelf || Find("HeartMeter").activeSelf);
     }
 }

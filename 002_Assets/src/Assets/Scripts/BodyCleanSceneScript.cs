@@ -131,6 +131,7 @@ public class BodyCleanSceneScript : MonoBehaviour
 
     public void OnSprayIconClick()
     {
+        step++;
         if (step == 1)
         {
             ArrowIndicators[0].SetActive(false);

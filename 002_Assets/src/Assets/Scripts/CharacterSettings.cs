@@ -37,6 +37,7 @@ public class CharacterSettings : MonoBehaviour
 
     public void SetCharacter(int characterNumber)
     {
+        PlayerPrefs.SetInt(Constants.PLAYER_PREF_CHARACTER, characterNumber);
         character.GetComponent<Image>().sprite = characterSprites[characterNumber - 1];
 
         if (characterNumber == 1)
