@@ -244,7 +244,7 @@ public class GameTests
     [Fact]
     public void BodyCleanSpraysFoamThenTowelsTheDirtAway()
     {
-        Play("load Scene1", "BodyCleanSceneScript.OnSprayIconClick");
+        Play("load Scene1", "BodyCleanSceneScript.OnSprayIconClick", "BodyCleanSceneScript.OnSprayIconClick");
         Assert.True(Find("Spray").activeSelf);
         string spraying = Play("mouse 300 200", "BodyCleanSceneScript.OnSpray_TouchDown", "BodyCleanSceneScript.OnSpray_Drag", "frames 50");
         Assert.Contains("BodyCleanSceneScript animates SprayAnimation", spraying);
@@ -298,7 +298,7 @@ public class GameTests
     [Fact]
     public void CheckupTakesTheTemperatureThenListensToTheHeart()
     {
-        Play("load CharacterSelection", "CharacterSettings.SetCharacter 2", "load Scene4", "BodyCheckupSceneScript.OnThermometerIconClick");
+        Play("load CharacterSelection", "CharacterSettings.SetCharacter 2", "load Scene4", "BodyCheckupSceneScript.OnThermometerIconClick", "BodyCheckupSceneScript.OnThermometerIconClick");
         Assert.True(Find("Thermometer").activeSelf && Find("ArrowIndicators[1]").activeSelf);
         Assert.False(Find("ArrowIndicators[0]").activeSelf);
         Play("BodyCheckupSceneScript.OnSthetoscopeIconClick");

@@ -74,9 +74,9 @@ public class BodyCheckupSceneScript : MonoBehaviour
 
     public void OnThermometerIconClick()
     {
-        step++;
-        if (step == 1)
+        if (step == 0)
         {
+            step++;
             audioSource.PlayOneShot(ClickSound);
             ArrowIndicators[0].SetActive(false);
             Thermometer.SetActive(true);

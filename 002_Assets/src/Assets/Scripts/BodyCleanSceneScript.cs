@@ -131,9 +131,9 @@ public class BodyCleanSceneScript : MonoBehaviour
 
     public void OnSprayIconClick()
     {
-        step++;
-        if (step == 1)
+        if (step == 0)
         {
+            step++;
             ArrowIndicators[0].SetActive(false);
             Spray.SetActive(true);
             audioSource.PlayOneShot(ClickSound);
