@@ -37,7 +37,7 @@ public class FreezingScript : MonoBehaviour
     {
         if (isShowFoggyDoor)
         {
-            foggyDoor.GetComponent<Image>().color= new Color(1, 1, 1, Mathf.Lerp(foggyDoor.GetComponent<Image>().color.a, 1,Time.deltaTime)); ;
+            foggyDoor.GetComponent<Image>().color= new Color(1, 1, 1, Mathf.Lerp(foggyDoor.GetComponent<Image>().color.a, 1,Time.deltaTime));
         }
         if (Input.GetKeyDown(KeyCode.Escape))
         {

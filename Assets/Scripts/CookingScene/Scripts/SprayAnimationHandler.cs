@@ -6,7 +6,7 @@ public class SprayAnimationHandler : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		
-		bodyCleanSceneScript = FindObjectOfType (typeof(BodyCleanSceneScript)) as BodyCleanSceneScript;
+		bodyCleanSceneScript = FindObjectOfType<BodyCleanSceneScript>();
 		
 	}
 	
